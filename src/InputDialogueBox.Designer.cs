@@ -63,6 +63,7 @@ namespace InteractU
             this.btnOkay.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.btnOkay.Depth = 0;
             this.btnOkay.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOkay.Enabled = false;
             this.btnOkay.Location = new System.Drawing.Point(198, 188);
             this.btnOkay.Margin = new System.Windows.Forms.Padding(4, 6, 4, 6);
             this.btnOkay.MouseState = MaterialSkin.MouseState.HOVER;
