@@ -34,6 +34,28 @@ namespace InteractU.Tests
         }
 
         /// <summary>
+        /// Captions of the boxes shown while the main window loads and for milliseconds after;
+        /// a box that its closing shows is not counted.
+        /// </summary>
+        private static List<string> BoxesWhileLoaded(string settings, int milliseconds)
+        {
+            Helpers.Configure(settings);
+            MainForm form = null;
+            try
+            {
+                return Helpers.WithUser(box => box.Close(), () =>
+                {
+                    form = Helpers.LoadMainForm();
+                    Helpers.WaitFor(() => false, milliseconds);
+                });
+            }
+            finally
+            {
+                Helpers.Close(form);
+            }
+        }
+
+        /// <summary>
         /// As WithMainForm, with the device at a pseudo-terminal, once the reconnect loop has
         /// opened it and written "*A#" to it.
         /// </summary>
@@ -83,9 +105,7 @@ namespace InteractU.Tests
         [Fact]
         public void WithoutCodeZeroCommandsNotFoundShows()
         {
-            List<string> boxes = Helpers.WithUser(box => box.Close(), () => WithMainForm(Settings("COM1", 9, "CMD=1=/one\n"), form => { }));
-
-            Assert.Equal(new[] { "Error" }, boxes);
+            Assert.Equal(new[] { "Error" }, BoxesWhileLoaded(Settings("COM1", 9, "CMD=1=/one\n"), 0));
         }
 
         [Fact]
@@ -115,9 +135,7 @@ namespace InteractU.Tests
         [Fact]
         public void AnEmptyDevicePortShowsOneBox()
         {
-            List<string> boxes = Helpers.WithUser(box => box.Close(), () => WithMainForm(Settings(""), form => Helpers.WaitFor(() => false, 4500)));
-
-            Assert.Equal(new[] { "Error" }, boxes);
+            Assert.Equal(new[] { "Error" }, BoxesWhileLoaded(Settings(""), 4500));
         }
 
         [Fact]
