@@ -17,41 +17,28 @@ namespace InteractU.Tests
         }
 
         /// <summary>
-        /// Runs test on the main window loaded with settings, then closes the window.
+        /// Runs test on the main window loaded with settings, then closes the window. Returns the
+        /// captions of the windows shown while it loads and test runs, each handed to user (by
+        /// default closed); a box that the closing shows is not counted.
         /// </summary>
-        private static void WithMainForm(string settings, Action<MainForm> test)
-        {
-            Helpers.Configure(settings);
-            MainForm form = Helpers.LoadMainForm();
-            try
-            {
-                test(form);
-            }
-            finally
-            {
-                Helpers.Close(form);
-            }
-        }
-
-        /// <summary>
-        /// Captions of the boxes shown while the main window loads and for milliseconds after;
-        /// a box that its closing shows is not counted.
-        /// </summary>
-        private static List<string> BoxesWhileLoaded(string settings, int milliseconds)
+        private static List<string> WithMainForm(string settings, Action<MainForm> test, Action<Form> user = null)
         {
             Helpers.Configure(settings);
             MainForm form = null;
             try
             {
-                return Helpers.WithUser(box => box.Close(), () =>
+                return Helpers.WithUser(user ?? (box => box.Close()), () =>
                 {
                     form = Helpers.LoadMainForm();
-                    Helpers.WaitFor(() => false, milliseconds);
+                    test(form);
                 });
             }
             finally
             {
-                Helpers.Close(form);
+                if (form != null)
+                {
+                    Helpers.Close(form);
+                }
             }
         }
 
@@ -105,7 +92,7 @@ namespace InteractU.Tests
         [Fact]
         public void WithoutCodeZeroCommandsNotFoundShows()
         {
-            Assert.Equal(new[] { "Error" }, BoxesWhileLoaded(Settings("COM1", 9, "CMD=1=/one\n"), 0));
+            Assert.Equal(new[] { "Error" }, WithMainForm(Settings("COM1", 9, "CMD=1=/one\n"), form => { }));
         }
 
         [Fact]
@@ -135,7 +122,7 @@ namespace InteractU.Tests
         [Fact]
         public void AnEmptyDevicePortShowsOneBox()
         {
-            Assert.Equal(new[] { "Error" }, BoxesWhileLoaded(Settings(""), 4500));
+            Assert.Equal(new[] { "Error" }, WithMainForm(Settings(""), form => Helpers.WaitFor(() => false, 4500)));
         }
 
         [Fact]
@@ -204,7 +191,7 @@ namespace InteractU.Tests
                 Helpers.Call(Helpers.Field<Button>(form, "btnMinimise"), "OnClick", EventArgs.Empty);
 
                 Assert.True(Helpers.WaitFor(() => others.All(other => other.WindowState == FormWindowState.Minimized)));
-            });
+            }, other => { });
             foreach (InputDialogueBox other in others)
             {
                 other.Close();
