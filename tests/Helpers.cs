@@ -48,11 +48,15 @@ namespace InteractU.Tests
 
         /// <summary>
         /// Closes the window and waits until its reconnect loop has ended, closing the boxes that
-        /// the loop shows meanwhile, so that no loop outlives its test.
+        /// the loop shows meanwhile, so that no loop outlives its test. The window is closed while
+        /// the loop waits: under Mono, an abort that comes while the loop opens the port ends the
+        /// open before the port's stream keeps its descriptor, and that stream's finalizer then
+        /// closes descriptor 0, which the runtime still counts as its own and later aborts on.
         /// </summary>
         public static void Close(MainForm form)
         {
             Thread loop = Field<Thread>(form, "thread");
+            WaitFor(() => !loop.IsAlive || (loop.ThreadState & ThreadState.WaitSleepJoin) != 0);
             WithUser(box => box.Close(), () =>
             {
                 form.Close();
