@@ -285,6 +285,7 @@ namespace InteractU
                 try
                 {
                     oldStatus = status;
+                    pictureBox.Image.Dispose();
                     if (status)
                     {
                         lblStatus.Text = "Hardware Connected Succesfully!";
@@ -307,7 +308,7 @@ namespace InteractU
 
         private void SerialPort_ErrorReceived(object sender, System.IO.Ports.SerialErrorReceivedEventArgs e)
         {
-            newLog("Serial Error: " + e.ToString());
+            newLog("Serial Error: " + e.EventType);
         }
 
         /// <summary>
@@ -344,7 +345,7 @@ namespace InteractU
             {
                 if (!isErrorDislayed)
                 {
-                    MetroMessageBox.Show(this, ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke(new Action(() => MetroMessageBox.Show(this, ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error)));
                     isErrorDislayed = true;
                 }
             }
@@ -352,7 +353,7 @@ namespace InteractU
             {
                 if (!isErrorDislayed)
                 {
-                    MetroMessageBox.Show(this, "Hardware Setting is not found in Config file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke(new Action(() => MetroMessageBox.Show(this, "Hardware Setting is not found in Config file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error)));
                     isErrorDislayed = true;
                 }
             }
@@ -361,12 +362,13 @@ namespace InteractU
                 if (!oldStatus)
                 {
                     String oldLog = "";
-                    if (textBoxTerminal.Lines.Any())
+                    String[] lines = (String[])this.Invoke(new Func<String[]>(() => textBoxTerminal.Lines));
+                    if (lines.Any())
                     {
                         // Each log entry ends with a line break, so the last element of Lines is
                         // empty and the one before it is the latest entry. Checking it keeps
                         // repeated disconnect lines out of the log while the device stays absent.
-                        oldLog = textBoxTerminal.Lines[textBoxTerminal.Lines.Length - 2];
+                        oldLog = lines[lines.Length - 2];
                         Console.WriteLine("### " + oldLog);
                     }
 

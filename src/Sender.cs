@@ -28,6 +28,7 @@ namespace InteractU
                 var sender = new UDPSender(ipaddress, out_port);
 
                 sender.Send(message);
+                sender.Close();
             }
             catch (Exception ex)
             {

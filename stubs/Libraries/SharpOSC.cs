@@ -56,11 +56,16 @@ namespace SharpOSC
         }
     }
 
+    /// <summary>
+    /// Holds one UDP socket from its creation until Close.
+    /// </summary>
     public class UDPSender
     {
         private readonly string address;
 
         private readonly int port;
+
+        private readonly UdpClient client = new UdpClient();
 
         public UDPSender(string address, int port)
         {
@@ -71,10 +76,12 @@ namespace SharpOSC
         public void Send(OscMessage message)
         {
             byte[] data = message.GetBytes();
-            using (UdpClient client = new UdpClient())
-            {
-                client.Send(data, data.Length, address, port);
-            }
+            client.Send(data, data.Length, address, port);
+        }
+
+        public void Close()
+        {
+            client.Close();
         }
     }
 }
