@@ -87,10 +87,8 @@ namespace InteractU
             Console.WriteLine("###### "+path);
 
             String[] lines = File.ReadAllLines(path);
-            int c = 0;
             foreach (String l in lines)
             {
-                c++;
                 Console.WriteLine(l);
                 String[] s = l.Split('=');
                 try
@@ -116,8 +114,7 @@ namespace InteractU
                         // CMD lines hold two '=' signs: "CMD=0=xxxxx" is stored as "0=xxxxx",
                         // meaning id, then command. Anything after a third '=' is dropped.
                         case "CMD":
-                            String[] d = l.Split('=');
-                            addDataToList(d[1] + "=" + d[2]);
+                            addDataToList(s[1] + "=" + s[2]);
                             break;
                     }
                 }

@@ -102,7 +102,7 @@ namespace InteractU
                 // At start, the first command with id "0" is sent. If there is no such entry,
                 // list[0] throws ArgumentOutOfRangeException, shown as "Commands not found".
                 List<String> list = fileClass.getCommandsById("0");
-                Sender.send(list[0].ToString(), 1);
+                Sender.send(list[0], 1);
                 newLog("Sw: " + list[0]);
             }
             catch (System.IO.IOException ex)
@@ -182,9 +182,9 @@ namespace InteractU
                     Console.WriteLine("New Message:: " + text);
                     for (int i = 0; i < list.Count; i++)
                     {
-                        Console.WriteLine("CMD: " + list[i].ToString());
-                        Sender.send(list[i].ToString(), 1);
-                        logList.Add("Sw: " + list[i].ToString());
+                        Console.WriteLine("CMD: " + list[i]);
+                        Sender.send(list[i], 1);
+                        logList.Add("Sw: " + list[i]);
                     }
                     list.Clear();
                 }
@@ -244,7 +244,7 @@ namespace InteractU
                 }
                 catch (Exception ex)
                 {
-                    textBoxTerminal.Text += "-> Exception: " + ex.ToString();
+                    textBoxTerminal.Text += "-> Exception: " + ex;
                     textBoxTerminal.AppendText(Environment.NewLine);
                 }
             }

@@ -32,7 +32,7 @@ namespace InteractU
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Exception: " + ex.ToString());
+                Console.WriteLine("Exception: " + ex);
             }
 
 
