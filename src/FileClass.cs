@@ -25,7 +25,7 @@ namespace InteractU
      
         public static List<String> commandList;
 
-        public void createDirectory()
+        public void createConfigFile()
         {
          
             String path = getPath();

@@ -14,7 +14,7 @@ namespace InteractU
             // The settings file must exist and be read before Sender is set up and before MainForm
             // logs and uses these values.
             FileClass fileClass = new FileClass();
-            fileClass.createDirectory();
+            fileClass.createConfigFile();
             fileClass.readConfig();
 
             // Copied once at startup, so later changes to the FileClass fields do not reach

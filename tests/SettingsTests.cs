@@ -44,7 +44,7 @@ namespace InteractU.Tests
         {
             File.WriteAllText(Helpers.ConfigPath, "IPADDRESS=127.0.0.3\n");
 
-            new FileClass().createDirectory();
+            new FileClass().createConfigFile();
 
             Assert.Equal("IPADDRESS=127.0.0.3\n", File.ReadAllText(Helpers.ConfigPath));
         }
